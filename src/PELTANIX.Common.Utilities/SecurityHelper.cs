@@ -49,18 +49,18 @@ namespace PELTANIX.Common.Utilities
                 Encoding encUTF = Encoding.UTF8;
 
                 var inByteArray = encUTF.GetBytes(strToEncode);
-                flag = Encoding.Convert(encAscii, encUTF, inByteArray);
+                flag = inByteArray;
 
-                if (strToEncode.Length % 3 == 0)
+                if (flag.Length % 3 == 0)
                 {
-                    outByteArray = new byte[strToEncode.Length / 3 * 4];
+                    outByteArray = new byte[flag.Length / 3 * 4];
                 }
                 else
                 {
-                    outByteArray = new byte[(strToEncode.Length / 3 + 1) * 4];
+                    outByteArray = new byte[(flag.Length / 3 + 1) * 4];
                 }
 
-                for (long I = 0, loopTo = strToEncode.Length / 3 - 1; I <= loopTo; ++I)
+                for (long I = 0, loopTo = flag.Length / 3 - 1; I <= loopTo; ++I)
                 {
                     I_2 = flag[Convert.ToInt32(I * 3 + 2)] | flag[Convert.ToInt32(I * 3 + 1)] * 256 | flag[Convert.ToInt32(I * 3)] * 65536;
 
@@ -69,7 +69,7 @@ namespace PELTANIX.Common.Utilities
                     outByteArray[Convert.ToInt32(I * 4 + 2)] = B64[Convert.ToInt32((I_2 & 0xFC0) / 64L)];
                     outByteArray[Convert.ToInt32(I * 4 + 3)] = B64[Convert.ToInt32(I_2 & 0x3F)];
                 }
-                if (strToEncode.Length % 3 == 1)
+                if (flag.Length % 3 == 1)
                 {
                     I_2 = flag[flag.Length - 1] * 65536;
                     outByteArray[outByteArray.Length - (1 + 3)] = B64[Convert.ToInt32((I_2 & 0xFC0000) / 262144L)];
@@ -77,7 +77,7 @@ namespace PELTANIX.Common.Utilities
                     outByteArray[outByteArray.Length - (1 + 1)] = (byte)'=';
                     outByteArray[outByteArray.Length - 1] = (byte)'=';
                 }
-                else if (strToEncode.Length % 3 == 2)
+                else if (flag.Length % 3 == 2)
                 {
                     I_2 = flag[flag.Length - 1] * 256 | flag[flag.Length - (1 + 1)] * 65536;
                     outByteArray[outByteArray.Length - (1 + 3)] = B64[Convert.ToInt32((I_2 & 0xFC0000) / 262144L)]; outByteArray[outByteArray.Length - (1 + 2)] = B64[Convert.ToInt32((I_2 & 0x3F000) / 4096L)]; outByteArray[outByteArray.Length - (1 + 1)] = B64[Convert.ToInt32((I_2 & 0xFC0) / 64L)]; outByteArray[outByteArray.Length - 1] = (byte)'=';
@@ -176,15 +176,15 @@ namespace PELTANIX.Common.Utilities
 
                 if (inByteArray[inByteArray.Length - (1 + 1)] == (byte)'=')
                 {
-                    pRetVal = encUTF.GetString(outByteArray).Substring(0, outByteArray.Length - (1 + 1));
+                    pRetVal = encUTF.GetString(outByteArray, 0, outByteArray.Length - (1 + 1));
                 }
                 else if (inByteArray[inByteArray.Length - 1] == (byte)'=')
                 {
-                    pRetVal = encUTF.GetString(outByteArray).Substring(0, outByteArray.Length - 1);
+                    pRetVal = encUTF.GetString(outByteArray, 0, outByteArray.Length - 1);
                 }
                 else
                 {
-                    pRetVal = encAscii.GetString(outByteArray);
+                    pRetVal = encUTF.GetString(outByteArray);
                 }
                 return pRetVal;
             }

@@ -18,14 +18,14 @@ namespace PELTANIX.Common.Utilities.Tests
             Convert.ToBase64String(KeyBytes) + @"#[(%I&V}>$" + Convert.ToBase64String(InitVectorBytes));
 
         [Theory]
-        [InlineData("Tags <p>?</p> & more>")]
-        [InlineData("Tags <p>?</p> & more>>>")]
-        [InlineData("Tags <p>?</p> & more>>")]
+        [InlineData("Tags <p>?</p> ümore>")]
+        [InlineData("Tags <p>?</p> ümore>>>")]
+        [InlineData("Tags <p>?</p> ümore>>")]
         public void EncodingIsStandardBase64AndDecodesBackForEachPadding(string text)
         {
             string encoded = SecurityHelper.Encrypt(text);
 
-            Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes(text)), encoded);
+            Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes(text)), encoded);
             Assert.Equal(text, SecurityHelper.Decrypt(encoded, false));
             Assert.Equal(text, SecurityHelper.Decrypt(encoded, true));
         }
