@@ -6,7 +6,7 @@ namespace PELTANIX.Common.Utilities.Example
     public static class Program
     {
         /// <summary>Runs each job of the library on the text and the expression given.</summary>
-        /// <param name="args">The text and a C# expression of type string.</param>
+        /// <param name="args">The text and a C# expression.</param>
         public static void Main(string[] args)
         {
             string text = args[0];

@@ -66,7 +66,7 @@ namespace PELTANIX.Common.Utilities
             stringBuilder.AppendLine("   public class ExpressionHelper");
             stringBuilder.AppendLine("   {");
 
-            stringBuilder.AppendLine("     public string ExecuteExpression()");
+            stringBuilder.AppendLine("     public object ExecuteExpression()");
             stringBuilder.AppendLine("     {");
             stringBuilder.AppendFormat("     return {0};", expression).AppendLine();
             stringBuilder.AppendLine("     }");

@@ -7,7 +7,7 @@ namespace PELTANIX.Common.Utilities.Tests
     public class ExpressionHelperTests
     {
         [Theory]
-        [InlineData("(6 * 7).ToString()", "42")]
+        [InlineData("6 * 7", "42")]
         [InlineData("UtilityHelper.GetValidString(null, \"from the library\")", "from the library")]
         [InlineData("null", "")]
         public void ExpressionIsCompiledAndRun(string expression, string expected)
