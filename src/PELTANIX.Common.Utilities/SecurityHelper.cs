@@ -43,44 +43,42 @@ namespace PELTANIX.Common.Utilities
                 }
 
                 byte[] outByteArray;
-                byte[] flag;
-                long I_2;
+                long groupBits;
                 Encoding encAscii = Encoding.ASCII;
                 Encoding encUTF = Encoding.UTF8;
 
                 var inByteArray = encUTF.GetBytes(strToEncode);
-                flag = inByteArray;
 
-                if (flag.Length % 3 == 0)
+                if (inByteArray.Length % 3 == 0)
                 {
-                    outByteArray = new byte[flag.Length / 3 * 4];
+                    outByteArray = new byte[inByteArray.Length / 3 * 4];
                 }
                 else
                 {
-                    outByteArray = new byte[(flag.Length / 3 + 1) * 4];
+                    outByteArray = new byte[(inByteArray.Length / 3 + 1) * 4];
                 }
 
-                for (long I = 0, loopTo = flag.Length / 3 - 1; I <= loopTo; ++I)
+                for (long I = 0, loopTo = inByteArray.Length / 3 - 1; I <= loopTo; ++I)
                 {
-                    I_2 = flag[Convert.ToInt32(I * 3 + 2)] | flag[Convert.ToInt32(I * 3 + 1)] * 256 | flag[Convert.ToInt32(I * 3)] * 65536;
+                    groupBits = inByteArray[Convert.ToInt32(I * 3 + 2)] | inByteArray[Convert.ToInt32(I * 3 + 1)] * 256 | inByteArray[Convert.ToInt32(I * 3)] * 65536;
 
-                    outByteArray[Convert.ToInt32(I * 4)] = B64[Convert.ToInt32((I_2 & 0xFC0000) / 262144L)];
-                    outByteArray[Convert.ToInt32(I * 4 + 1)] = B64[Convert.ToInt32((I_2 & 0x3F000) / 4096L)];
-                    outByteArray[Convert.ToInt32(I * 4 + 2)] = B64[Convert.ToInt32((I_2 & 0xFC0) / 64L)];
-                    outByteArray[Convert.ToInt32(I * 4 + 3)] = B64[Convert.ToInt32(I_2 & 0x3F)];
+                    outByteArray[Convert.ToInt32(I * 4)] = B64[Convert.ToInt32((groupBits & 0xFC0000) / 262144L)];
+                    outByteArray[Convert.ToInt32(I * 4 + 1)] = B64[Convert.ToInt32((groupBits & 0x3F000) / 4096L)];
+                    outByteArray[Convert.ToInt32(I * 4 + 2)] = B64[Convert.ToInt32((groupBits & 0xFC0) / 64L)];
+                    outByteArray[Convert.ToInt32(I * 4 + 3)] = B64[Convert.ToInt32(groupBits & 0x3F)];
                 }
-                if (flag.Length % 3 == 1)
+                if (inByteArray.Length % 3 == 1)
                 {
-                    I_2 = flag[flag.Length - 1] * 65536;
-                    outByteArray[outByteArray.Length - (1 + 3)] = B64[Convert.ToInt32((I_2 & 0xFC0000) / 262144L)];
-                    outByteArray[outByteArray.Length - (1 + 2)] = B64[Convert.ToInt32((I_2 & 0x3F000) / 4096L)];
-                    outByteArray[outByteArray.Length - (1 + 1)] = (byte)'=';
+                    groupBits = inByteArray[inByteArray.Length - 1] * 65536;
+                    outByteArray[outByteArray.Length - 4] = B64[Convert.ToInt32((groupBits & 0xFC0000) / 262144L)];
+                    outByteArray[outByteArray.Length - 3] = B64[Convert.ToInt32((groupBits & 0x3F000) / 4096L)];
+                    outByteArray[outByteArray.Length - 2] = (byte)'=';
                     outByteArray[outByteArray.Length - 1] = (byte)'=';
                 }
-                else if (flag.Length % 3 == 2)
+                else if (inByteArray.Length % 3 == 2)
                 {
-                    I_2 = flag[flag.Length - 1] * 256 | flag[flag.Length - (1 + 1)] * 65536;
-                    outByteArray[outByteArray.Length - (1 + 3)] = B64[Convert.ToInt32((I_2 & 0xFC0000) / 262144L)]; outByteArray[outByteArray.Length - (1 + 2)] = B64[Convert.ToInt32((I_2 & 0x3F000) / 4096L)]; outByteArray[outByteArray.Length - (1 + 1)] = B64[Convert.ToInt32((I_2 & 0xFC0) / 64L)]; outByteArray[outByteArray.Length - 1] = (byte)'=';
+                    groupBits = inByteArray[inByteArray.Length - 1] * 256 | inByteArray[inByteArray.Length - 2] * 65536;
+                    outByteArray[outByteArray.Length - 4] = B64[Convert.ToInt32((groupBits & 0xFC0000) / 262144L)]; outByteArray[outByteArray.Length - 3] = B64[Convert.ToInt32((groupBits & 0x3F000) / 4096L)]; outByteArray[outByteArray.Length - 2] = B64[Convert.ToInt32((groupBits & 0xFC0) / 64L)]; outByteArray[outByteArray.Length - 1] = (byte)'=';
                 }
 
                 pRetVal = encAscii.GetString(outByteArray);
