@@ -130,8 +130,8 @@ namespace PELTANIX.Common.Utilities
                 {
                     for (I = 0; I <= 255; ++I)
                     {
-                        string regExp = Convert.ToChar(Convert.ToInt32(I)).ToString();
-                        if ((regExp.CompareTo("[A-Za-z0-9+/=]") <= 0))
+                        string charText = Convert.ToChar(Convert.ToInt32(I)).ToString();
+                        if ((charText.CompareTo("[A-Za-z0-9+/=]") <= 0))
                         {
                             strToDecode = strToDecode.Replace(Convert.ToChar(I), Convert.ToChar(0));
                         }
@@ -142,39 +142,39 @@ namespace PELTANIX.Common.Utilities
 
                 for (I = 0; I <= strToDecode.Length / 4 - 2; ++I)
                 {
-                    long O_2 = B64[(int)inByteArray[Convert.ToInt32(I * 4 + 3)]];
-                    O_2 = O_2 | B64[(int)inByteArray[Convert.ToInt32(I * 4 + 2)]] * 64;
-                    O_2 = O_2 | B64[(int)inByteArray[Convert.ToInt32(I * 4 + 1)]] * 4096;
-                    O_2 = O_2 | B64[(int)inByteArray[Convert.ToInt32(I * 4)]] * 262144;
-                    outByteArray[Convert.ToInt32(I * 3)] = (byte)((O_2 & 0xFF0000) / 65536L);
-                    outByteArray[Convert.ToInt32(I * 3 + 1)] = (byte)((O_2 & 0xFF00) / 256L);
-                    outByteArray[Convert.ToInt32(I * 3 + 2)] = (byte)(O_2 & 0xFF);
+                    long groupBits = B64[inByteArray[Convert.ToInt32(I * 4 + 3)]];
+                    groupBits = groupBits | B64[inByteArray[Convert.ToInt32(I * 4 + 2)]] * 64;
+                    groupBits = groupBits | B64[inByteArray[Convert.ToInt32(I * 4 + 1)]] * 4096;
+                    groupBits = groupBits | B64[inByteArray[Convert.ToInt32(I * 4)]] * 262144;
+                    outByteArray[Convert.ToInt32(I * 3)] = (byte)((groupBits & 0xFF0000) / 65536L);
+                    outByteArray[Convert.ToInt32(I * 3 + 1)] = (byte)((groupBits & 0xFF00) / 256L);
+                    outByteArray[Convert.ToInt32(I * 3 + 2)] = (byte)(groupBits & 0xFF);
                 }
 
-                long O = 0;
-                if ((B64[(int)inByteArray[Convert.ToInt32(I * 4 + 3)]] != 255))
+                long lastGroupBits = 0;
+                if ((B64[inByteArray[Convert.ToInt32(I * 4 + 3)]] != 255))
                 {
-                    O = B64[(int)inByteArray[Convert.ToInt32(I * 4 + 3)]];
+                    lastGroupBits = B64[inByteArray[Convert.ToInt32(I * 4 + 3)]];
                 }
-                if ((B64[(int)inByteArray[Convert.ToInt32(I * 4 + 2)]] != 255))
+                if ((B64[inByteArray[Convert.ToInt32(I * 4 + 2)]] != 255))
                 {
-                    O = O | B64[(int)inByteArray[Convert.ToInt32(I * 4 + 2)]] * 64;
+                    lastGroupBits = lastGroupBits | B64[inByteArray[Convert.ToInt32(I * 4 + 2)]] * 64;
                 }
-                if ((B64[(int)inByteArray[Convert.ToInt32(I * 4 + 1)]] != 255))
+                if ((B64[inByteArray[Convert.ToInt32(I * 4 + 1)]] != 255))
                 {
-                    O = O | B64[(int)inByteArray[Convert.ToInt32(I * 4 + 1)]] * 4096;
+                    lastGroupBits = lastGroupBits | B64[inByteArray[Convert.ToInt32(I * 4 + 1)]] * 4096;
                 }
-                if ((B64[(int)inByteArray[Convert.ToInt32(I * 4)]] != 255))
+                if ((B64[inByteArray[Convert.ToInt32(I * 4)]] != 255))
                 {
-                    O = O | B64[(int)inByteArray[Convert.ToInt32(I * 4)]] * 262144;
+                    lastGroupBits = lastGroupBits | B64[inByteArray[Convert.ToInt32(I * 4)]] * 262144;
                 }
-                outByteArray[Convert.ToInt32(I * 3)] = (byte)((O & 0xFF0000) / 65536L);
-                outByteArray[Convert.ToInt32(I * 3 + 1)] = (byte)((O & 0xFF00) / 256L);
-                outByteArray[Convert.ToInt32(I * 3 + 2)] = (byte)(O & 0xFF);
+                outByteArray[Convert.ToInt32(I * 3)] = (byte)((lastGroupBits & 0xFF0000) / 65536L);
+                outByteArray[Convert.ToInt32(I * 3 + 1)] = (byte)((lastGroupBits & 0xFF00) / 256L);
+                outByteArray[Convert.ToInt32(I * 3 + 2)] = (byte)(lastGroupBits & 0xFF);
 
-                if (inByteArray[inByteArray.Length - (1 + 1)] == (byte)'=')
+                if (inByteArray[inByteArray.Length - 2] == (byte)'=')
                 {
-                    pRetVal = encUTF.GetString(outByteArray, 0, outByteArray.Length - (1 + 1));
+                    pRetVal = encUTF.GetString(outByteArray, 0, outByteArray.Length - 2);
                 }
                 else if (inByteArray[inByteArray.Length - 1] == (byte)'=')
                 {
