@@ -208,13 +208,12 @@ namespace PELTANIX.Common.Utilities
 
             try
             {
-                string keyAndVector = key;
-                keyAndVector = Decrypt(key, false); 
-                string saltValue = @"#[(%I&V}>$";
-                byte[] keyBytes = Convert.FromBase64String(keyAndVector.Substring(0, keyAndVector.IndexOf(saltValue)));
+                string keyAndVector = Decrypt(key, false);
+                string keyVectorSeparator = @"#[(%I&V}>$";
+                byte[] keyBytes = Convert.FromBase64String(keyAndVector.Substring(0, keyAndVector.IndexOf(keyVectorSeparator)));
                 byte[] initVectorBytes =
-                    Convert.FromBase64String(keyAndVector.Substring(keyAndVector.IndexOf(saltValue) + saltValue.Length,
-                        keyAndVector.Length - (keyAndVector.IndexOf(saltValue) + saltValue.Length)));
+                    Convert.FromBase64String(keyAndVector.Substring(keyAndVector.IndexOf(keyVectorSeparator) + keyVectorSeparator.Length,
+                        keyAndVector.Length - (keyAndVector.IndexOf(keyVectorSeparator) + keyVectorSeparator.Length)));
 
                 return Encrypt(plainText, keyBytes, initVectorBytes);
             }
@@ -240,14 +239,13 @@ namespace PELTANIX.Common.Utilities
 
             try
             {
-                string keyAndVector = key;
-                keyAndVector = Decrypt(key, false);
-                string saltValue = @"#[(%I&V}>$";
-                byte[] keyBytes = Convert.FromBase64String(keyAndVector.Substring(0, keyAndVector.IndexOf(saltValue)));
+                string keyAndVector = Decrypt(key, false);
+                string keyVectorSeparator = @"#[(%I&V}>$";
+                byte[] keyBytes = Convert.FromBase64String(keyAndVector.Substring(0, keyAndVector.IndexOf(keyVectorSeparator)));
                 byte[] initVectorBytes =
-                    Convert.FromBase64String(keyAndVector.Substring(keyAndVector.IndexOf(saltValue) + saltValue.Length,
+                    Convert.FromBase64String(keyAndVector.Substring(keyAndVector.IndexOf(keyVectorSeparator) + keyVectorSeparator.Length,
                         keyAndVector.Length -
-                        (keyAndVector.IndexOf(saltValue) + saltValue.Length)));
+                        (keyAndVector.IndexOf(keyVectorSeparator) + keyVectorSeparator.Length)));
 
                 return Decrypt(cipherText, keyBytes, initVectorBytes);
             }
