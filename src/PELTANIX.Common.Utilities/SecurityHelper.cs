@@ -267,8 +267,8 @@ namespace PELTANIX.Common.Utilities
                 return plainText;
             }
 
-            var aesEncryptor = new AesCryptoServiceProvider {Mode = CipherMode.CBC};
-            var aesTransform = aesEncryptor.CreateEncryptor(keyBytes, initVectorBytes);
+            var aesProvider = new AesCryptoServiceProvider {Mode = CipherMode.CBC};
+            var aesTransform = aesProvider.CreateEncryptor(keyBytes, initVectorBytes);
             var ms = new MemoryStream();
             var cs = new CryptoStream(ms, aesTransform, CryptoStreamMode.Write);
             byte[] plainTextBytes = Encoding.UTF8.GetBytes(plainText);
@@ -293,8 +293,8 @@ namespace PELTANIX.Common.Utilities
                 return cipherText;
             }
 
-            var aesEncryptor = new AesCryptoServiceProvider { Mode = CipherMode.CBC };
-            var aesDecryptor = aesEncryptor.CreateDecryptor(keyBytes, initVectorBytes);
+            var aesProvider = new AesCryptoServiceProvider { Mode = CipherMode.CBC };
+            var aesDecryptor = aesProvider.CreateDecryptor(keyBytes, initVectorBytes);
             byte[] cipherTextBytes = Convert.FromBase64String(cipherText);
             var ms = new MemoryStream(cipherTextBytes);
             var cs = new CryptoStream(ms, aesDecryptor, CryptoStreamMode.Read);
